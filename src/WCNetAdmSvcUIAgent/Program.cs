@@ -199,9 +199,8 @@ namespace WCNetAdmSvcUIAgent
                     GetPrivateProfileString("AdmSvcUI", "Icon", "Info", returnSB, (uint)returnSB.Capacity, path);
                     var icon = (ToolTipIcon)Enum.Parse(typeof(ToolTipIcon), returnSB.ToString().Trim(), true);
 
-                    // The Icon key is parsed, and a bad name throws, but the box always shows the
-                    // Info icon.
-                    await ShowBalloonMessage("WorldClock.Net Administrator Service", text, true, timeout, MessageBoxButtons.OK, ToolTipIcon.Info);
+                    // The Icon key is parsed, and a bad name throws.
+                    await ShowBalloonMessage("WorldClock.Net Administrator Service", text, true, timeout, MessageBoxButtons.OK, icon);
                 }
                 catch (Exception ex)
                 {
