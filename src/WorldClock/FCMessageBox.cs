@@ -404,14 +404,14 @@ namespace WorldClock
             textBox.Text = labMessage.Text;
             TextFormatFlags flags = TextFormatFlags.WordBreak;
 
-            xBorder = 3;
+            xBorder = 4;
             yBorder = textBox.Height - textBox.ClientSize.Height;
             // The unbounded height lets WordBreak wrap purely by width. The result is the height
             // the wrapped text needs.
             size = new Size(textBox.ClientSize.Width, Int32.MaxValue);
             size = TextRenderer.MeasureText(textBox.Text, textBox.Font, size, flags);
-            // The TextBox's non-client border height plus 3 px is added to the measured text
-            // height.
+            // The TextBox's non-client border height (4 px) plus 4 px is added to the measured
+            // text height, which covers labMessage's vertical padding of 8 px.
             int messageHeight = size.Height + yBorder + xBorder;
 
             labMessage.Height = messageHeight;
