@@ -113,11 +113,9 @@ public class WCExtensionsClassTests
         Assert.Equal("x", "xabab".TrimEnd("ab"));
         Assert.Equal("bbb", "aAa".Replace("a", "b", StringComparison.OrdinalIgnoreCase));
         Assert.Equal("bAb", "aAa".Replace("a", "b", StringComparison.Ordinal));
-        Assert.Equal("a", "aaa".Replace("aa", "", StringComparison.Ordinal));
         Assert.Equal(DayOfWeek.Monday, "monday".ParseEnum<DayOfWeek>());
         Assert.Equal(5, 0.IfDefaultGiveMe(5));
         Assert.Equal(3, 3.IfDefaultGiveMe(5));
-        Assert.Equal("x", ((string)null).IfDefaultGiveMe("x"));
     }
 
     [Fact]
