@@ -127,9 +127,8 @@ namespace WCNetAdmSvcUIAgent
                 GetPrivateProfileString("AdmSvcUI", "Text", "", returnSB, (uint)returnSB.Capacity, path);
                 string text = returnSB.ToString().Trim();
                 GetPrivateProfileString("AdmSvcUI", "Timeout", "10000", returnSB, (uint)returnSB.Capacity, path);
-                // The parsed timeout is thrown away, so the alarm box always stays up until
-                // dismissed; the parse still throws on a value that is not a number.
-                Int32.Parse(returnSB.ToString().Trim());
+                // The alarm box closes itself after the timeout, in ms; -1 keeps it up until dismissed.
+                int timeout = Int32.Parse(returnSB.ToString().Trim());
                 GetPrivateProfileString("AdmSvcUI", "Delete", "1", returnSB, (uint)returnSB.Capacity, path);
                 // Only the exact value 1 requests deletion; 0, 2 or any other number keeps the
                 // alarm.
@@ -173,7 +172,7 @@ namespace WCNetAdmSvcUIAgent
                     }
 
                     // A buttons value without a standard match leaves the message box with its Close button.
-                    await ShowBalloonMessage(title: "WorldClock.Net Alarm", text: "Alarm Time: " + tmpTime + Environment.NewLine + "Message: " + text, soundBeep: false, timeToDisplay: -1, buttons: (MessageBoxButtons)6, icon: ToolTipIcon.Info);
+                    await ShowBalloonMessage(title: "WorldClock.Net Alarm", text: "Alarm Time: " + tmpTime + Environment.NewLine + "Message: " + text, soundBeep: false, timeToDisplay: timeout, buttons: (MessageBoxButtons)6, icon: ToolTipIcon.Info);
 
                     // User wants the alarm to be deleted from list, this is only for non-recurring alarms.
                     if (alarmDelete && alarmType != WCAlarmClass.WCAlarmType.DOW)

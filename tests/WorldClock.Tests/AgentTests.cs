@@ -115,6 +115,18 @@ public class AgentTests : IDisposable
     }
 
     [Fact]
+    public void AlarmClosesItselfAfterItsTimeoutThenDeletesTheAlarm()
+    {
+        WriteSettings();
+        Send("Verb=ALARM\nAlarmTime=2026-12-14 07:30:00\nAlarmNo=1\nAlarmType=Today\nSoundType=None\nText=Stand-up\nTimeout=1500");
+
+        var box = BoxView.Wait();
+        Assert.True(Ui.WaitUntil(() => Ui.Closed(box.Form)), "the alarm did not close itself");
+        Assert.True(Ui.WaitUntil(() => { try { return AlarmMessages().Length < 3; } catch (XmlException) { return false; } }, 1000));
+        Assert.Equal(new[] { "Backup", "Go home" }, AlarmMessages());
+    }
+
+    [Fact]
     public void NotifyShowsItsTextAndIconAndClosesItselfAfterTheTimeout()
     {
         Send("Verb=NOTIFY\nText=Backup finished\nTimeout=1500\nIcon=Warning");
