@@ -61,6 +61,12 @@ public class AgentTests : IDisposable
         return XElement.Load(settingsFile).Descendants("Message").Select(m => m.Value).ToArray();
     }
 
+    /// <summary>Waits for one of the three alarms to go; a kept alarm shows in no change, so the wait is short.</summary>
+    static bool OneAlarmDeleted()
+    {
+        return Ui.WaitUntil(() => { try { return AlarmMessages().Length < 3; } catch (XmlException) { return false; } }, 1000);
+    }
+
     [Fact]
     public void StartsAndEndsOnExit()
     {
@@ -109,8 +115,7 @@ public class AgentTests : IDisposable
         box.Click("Close");
 
         Assert.True(Ui.WaitUntil(() => Ui.Closed(box.Form)));
-        // A kept alarm shows in no change, so the wait for a deletion is short.
-        Ui.WaitUntil(() => { try { return AlarmMessages().Length < 3; } catch (XmlException) { return false; } }, 1000);
+        OneAlarmDeleted();
         Assert.Equal(alarmsLeft, AlarmMessages());
     }
 
@@ -122,7 +127,7 @@ public class AgentTests : IDisposable
 
         var box = BoxView.Wait();
         Assert.True(Ui.WaitUntil(() => Ui.Closed(box.Form)), "the alarm did not close itself");
-        Assert.True(Ui.WaitUntil(() => { try { return AlarmMessages().Length < 3; } catch (XmlException) { return false; } }, 1000));
+        Assert.True(OneAlarmDeleted());
         Assert.Equal(new[] { "Backup", "Go home" }, AlarmMessages());
     }
 
