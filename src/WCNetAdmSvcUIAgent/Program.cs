@@ -50,6 +50,7 @@ namespace WCNetAdmSvcUIAgent
         [DllImport("winmm.dll", SetLastError = true)]
         static extern bool PlaySound(byte[] pszSound, IntPtr hmod, SoundFlags fdwSound);
 
+
         public static async Task ShowBalloonMessage(string title, string text, bool soundBeep = true, int timeToDisplay = -1, MessageBoxButtons buttons = MessageBoxButtons.OK, ToolTipIcon icon = ToolTipIcon.Info)
         {
             // Each box is built and shown on its own pool thread, so several pop-ups can be open
@@ -90,8 +91,8 @@ namespace WCNetAdmSvcUIAgent
 
         /// <summary>
         /// Runs on a thread-pool thread for every rename that lands on the command file; async void
-        /// means an exception escaping here, such as a parse failure outside a try, ends the
-        /// process.
+        /// means an exception escaping here ends the process, so each verb reads and parses its
+        /// values inside its try.
         /// </summary>
         private static async void OnRenamed(object source, FileSystemEventArgs e)
         {
@@ -106,36 +107,36 @@ namespace WCNetAdmSvcUIAgent
 
             if (verb.Equals("ALARM", StringComparison.InvariantCultureIgnoreCase))
             {
-                // Get and convert the datetime to time suitable for the current user, seconds are ignored.
-                GetPrivateProfileString("Alarms", "AlarmTimeFormat", WCSettings.AlarmTimeFormat, returnSB, (uint)returnSB.Capacity, path);
-                string alarmFormat = returnSB.ToString();
-                GetPrivateProfileString("AdmSvcUI", "AlarmTime", "", returnSB, (uint)returnSB.Capacity, path);
-                // The alarm time must match the format exactly under the invariant culture, or
-                // ParseExact throws outside the try block and the handler ends with no pop-up.
-                var alarmTime = DateTime.ParseExact(returnSB.ToString().Trim(), alarmFormat, CultureInfo.InvariantCulture);
-                var tmpTime = alarmTime.ToString(WCSettings.Use24HourTime ? "HH:mm" : "hh:mm tt");
-                // Get other alarm parms.
-                GetPrivateProfileString("AdmSvcUI", "AlarmNo", "1", returnSB, (uint)returnSB.Capacity, path);
-                int alarmNo = Int32.Parse(returnSB.ToString().Trim());
-                GetPrivateProfileString("AdmSvcUI", "AlarmType", WCAlarmClass.WCAlarmType.Today.ToString(), returnSB, (uint)returnSB.Capacity, path);
-                var alarmType = (WCAlarmClass.WCAlarmType)Enum.Parse(typeof(WCAlarmClass.WCAlarmType), returnSB.ToString().Trim(), true);
-                GetPrivateProfileString("AdmSvcUI", "SoundType", WCAlarmClass.WCAlarmSoundType.Default.ToString(), returnSB, (uint)returnSB.Capacity, path);
-                var alarmSoundType = (WCAlarmClass.WCAlarmSoundType)Enum.Parse(typeof(WCAlarmClass.WCAlarmSoundType), returnSB.ToString().Trim(), true);
-                GetPrivateProfileString("AdmSvcUI", "SoundFile", "", returnSB, (uint)returnSB.Capacity, path);
-                string alarmSoundFile = returnSB.ToString().Trim();
-
-                GetPrivateProfileString("AdmSvcUI", "Text", "", returnSB, (uint)returnSB.Capacity, path);
-                string text = returnSB.ToString().Trim();
-                GetPrivateProfileString("AdmSvcUI", "Timeout", "10000", returnSB, (uint)returnSB.Capacity, path);
-                // The alarm box closes itself after the timeout, in ms; -1 keeps it up until dismissed.
-                int timeout = Int32.Parse(returnSB.ToString().Trim());
-                GetPrivateProfileString("AdmSvcUI", "Delete", "1", returnSB, (uint)returnSB.Capacity, path);
-                // Only the exact value 1 requests deletion; 0, 2 or any other number keeps the
-                // alarm.
-                bool alarmDelete = Int32.Parse(returnSB.ToString().Trim()) == 1;
-
                 try
                 {
+                    // Get and convert the datetime to time suitable for the current user, seconds are ignored.
+                    GetPrivateProfileString("Alarms", "AlarmTimeFormat", WCSettings.AlarmTimeFormat, returnSB, (uint)returnSB.Capacity, path);
+                    string alarmFormat = returnSB.ToString();
+                    GetPrivateProfileString("AdmSvcUI", "AlarmTime", "", returnSB, (uint)returnSB.Capacity, path);
+                    // The alarm time must match the format exactly under the invariant culture, or
+                    // ParseExact throws and the error box below names the failure.
+                    var alarmTime = DateTime.ParseExact(returnSB.ToString().Trim(), alarmFormat, CultureInfo.InvariantCulture);
+                    var tmpTime = alarmTime.ToString(WCSettings.Use24HourTime ? "HH:mm" : "hh:mm tt");
+                    // Get other alarm parms.
+                    GetPrivateProfileString("AdmSvcUI", "AlarmNo", "1", returnSB, (uint)returnSB.Capacity, path);
+                    int alarmNo = Int32.Parse(returnSB.ToString().Trim());
+                    GetPrivateProfileString("AdmSvcUI", "AlarmType", WCAlarmClass.WCAlarmType.Today.ToString(), returnSB, (uint)returnSB.Capacity, path);
+                    var alarmType = (WCAlarmClass.WCAlarmType)Enum.Parse(typeof(WCAlarmClass.WCAlarmType), returnSB.ToString().Trim(), true);
+                    GetPrivateProfileString("AdmSvcUI", "SoundType", WCAlarmClass.WCAlarmSoundType.Default.ToString(), returnSB, (uint)returnSB.Capacity, path);
+                    var alarmSoundType = (WCAlarmClass.WCAlarmSoundType)Enum.Parse(typeof(WCAlarmClass.WCAlarmSoundType), returnSB.ToString().Trim(), true);
+                    GetPrivateProfileString("AdmSvcUI", "SoundFile", "", returnSB, (uint)returnSB.Capacity, path);
+                    string alarmSoundFile = returnSB.ToString().Trim();
+
+                    GetPrivateProfileString("AdmSvcUI", "Text", "", returnSB, (uint)returnSB.Capacity, path);
+                    string text = returnSB.ToString().Trim();
+                    GetPrivateProfileString("AdmSvcUI", "Timeout", "10000", returnSB, (uint)returnSB.Capacity, path);
+                    // The alarm box closes itself after the timeout, in ms; -1 keeps it up until dismissed.
+                    int timeout = Int32.Parse(returnSB.ToString().Trim());
+                    GetPrivateProfileString("AdmSvcUI", "Delete", "1", returnSB, (uint)returnSB.Capacity, path);
+                    // Only the exact value 1 requests deletion; 0, 2 or any other number keeps the
+                    // alarm.
+                    bool alarmDelete = Int32.Parse(returnSB.ToString().Trim()) == 1;
+
                     switch (alarmSoundType)
                     {
                         case WCAlarmClass.WCAlarmSoundType.None:
@@ -208,18 +209,25 @@ namespace WCNetAdmSvcUIAgent
             }
             else if (verb.Equals("MESSAGE", StringComparison.InvariantCultureIgnoreCase))
             {
-                GetPrivateProfileString("AdmSvcUI", "Text", "", returnSB, (uint)returnSB.Capacity, path);
-                string text = returnSB.ToString().Trim();
-                GetPrivateProfileString("AdmSvcUI", "Caption", "WorldClock.Net Administrator Service", returnSB, (uint)returnSB.Capacity, path);
-                string caption = returnSB.ToString().Trim();
-                GetPrivateProfileString("AdmSvcUI", "Buttons", "OK", returnSB, (uint)returnSB.Capacity, path);
-                // Enum.Parse also accepts numbers, so a number outside the standard set leaves the
-                // box with its Close button.
-                var buttons = (MessageBoxButtons)Enum.Parse(typeof(MessageBoxButtons), returnSB.ToString().Trim(), true);
-                GetPrivateProfileString("AdmSvcUI", "Icon", "Info", returnSB, (uint)returnSB.Capacity, path);
-                var icon = (ToolTipIcon)Enum.Parse(typeof(ToolTipIcon), returnSB.ToString().Trim(), true);
+                try
+                {
+                    GetPrivateProfileString("AdmSvcUI", "Text", "", returnSB, (uint)returnSB.Capacity, path);
+                    string text = returnSB.ToString().Trim();
+                    GetPrivateProfileString("AdmSvcUI", "Caption", "WorldClock.Net Administrator Service", returnSB, (uint)returnSB.Capacity, path);
+                    string caption = returnSB.ToString().Trim();
+                    GetPrivateProfileString("AdmSvcUI", "Buttons", "OK", returnSB, (uint)returnSB.Capacity, path);
+                    // Enum.Parse also accepts numbers, so a number outside the standard set leaves the
+                    // box with its Close button.
+                    var buttons = (MessageBoxButtons)Enum.Parse(typeof(MessageBoxButtons), returnSB.ToString().Trim(), true);
+                    GetPrivateProfileString("AdmSvcUI", "Icon", "Info", returnSB, (uint)returnSB.Capacity, path);
+                    var icon = (ToolTipIcon)Enum.Parse(typeof(ToolTipIcon), returnSB.ToString().Trim(), true);
 
-                await ShowBalloonMessage(caption, text, true, -1, buttons, icon);
+                    await ShowBalloonMessage(caption, text, true, -1, buttons, icon);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Exception generated by WCNetAdmSvcUIAgent MESSAGE call: " + ex.Message, "WorldClock.Net Administrator Service", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                }
             }
             else if (verb.Equals("EXIT", StringComparison.InvariantCultureIgnoreCase))
             {
