@@ -50,6 +50,28 @@ namespace WCNetAdmSvcUIAgent
         [DllImport("winmm.dll", SetLastError = true)]
         static extern bool PlaySound(byte[] pszSound, IntPtr hmod, SoundFlags fdwSound);
 
+        /// <summary>The wave image now playing, pinned, as SND_ASYNC reads it after PlaySound returns.</summary>
+        static GCHandle playingSound;
+        static readonly object playingSoundLock = new object();
+
+        /// <summary>
+        /// Plays a whole wave image from memory, asynchronously, and keeps it pinned until the
+        /// next sound starts. With SND_NOSTOP the call fails while another sound plays, so that
+        /// one's image stays pinned and the new one is let go.
+        /// </summary>
+        static void PlayPinned(byte[] sound)
+        {
+            lock (playingSoundLock)
+            {
+                GCHandle pin = GCHandle.Alloc(sound, GCHandleType.Pinned);
+                if (PlaySound(sound, IntPtr.Zero, SoundFlags.SND_ASYNC | SoundFlags.SND_MEMORY | SoundFlags.SND_NOSTOP))
+                {
+                    if (playingSound.IsAllocated) { playingSound.Free(); }
+                    playingSound = pin;
+                }
+                else { pin.Free(); }
+            }
+        }
 
         public static async Task ShowBalloonMessage(string title, string text, bool soundBeep = true, int timeToDisplay = -1, MessageBoxButtons buttons = MessageBoxButtons.OK, ToolTipIcon icon = ToolTipIcon.Info)
         {
@@ -156,7 +178,7 @@ namespace WCNetAdmSvcUIAgent
                                         // SND_MEMORY, so the bytes must stay valid while it plays;
                                         // the copy into the memory stream exists because the
                                         // resource stream is unmanaged memory.
-                                        PlaySound(memoryStream.ToArray(), IntPtr.Zero, SoundFlags.SND_ASYNC | SoundFlags.SND_MEMORY | SoundFlags.SND_NOSTOP);
+                                        PlayPinned(memoryStream.ToArray());
                                     }
                                 }
                             }
@@ -166,7 +188,7 @@ namespace WCNetAdmSvcUIAgent
                                 using (var memoryStream = new MemoryStream(File.ReadAllBytes(alarmSoundFile)))
                                 {
                                     // Play the embedded stream, asynchronously, return immediately, continue even if a sound is currently playing.
-                                    PlaySound(memoryStream.ToArray(), IntPtr.Zero, SoundFlags.SND_ASYNC | SoundFlags.SND_MEMORY | SoundFlags.SND_NOSTOP);
+                                    PlayPinned(memoryStream.ToArray());
                                 }
                             }
                             break;
