@@ -126,7 +126,7 @@ namespace WorldClock
         public bool IsArmed(DateTime now, int pad = 0)
         {
             bool armed = false;
-            if (Time != DateTime.MinValue)
+            if (Enabled && Time != DateTime.MinValue)
             {
                 DateTime time = Time;
                 // The pad moves the test moment earlier by that many seconds, so an alarm still
@@ -142,7 +142,9 @@ namespace WorldClock
                         else { armed = current.TimeOfDay <= time.TimeOfDay; };
                         break;
                     case WCAlarmType.Date:
-                        if (current.Date <= time.Date)
+                        // A later day is armed all day; only on the day itself does the time count.
+                        if (current.Date < time.Date) { armed = true; }
+                        else if (current.Date == time.Date)
                         {
                             if (IsHourly) { armed = current.Hour <= HourlyEnd; }
                             else { armed = current.TimeOfDay <= time.TimeOfDay; };

@@ -55,6 +55,7 @@ public class WCAlarmClassTests
 
         var date = Alarm(WCAlarmClass.WCAlarmType.Date, monday);
         Assert.True(date.IsArmed(monday.AddDays(-1)));
+        Assert.True(date.IsArmed(monday.AddDays(-1).AddHours(2))); // The day before, later in the day.
         Assert.False(date.IsArmed(monday.AddDays(1).AddHours(-1)));
 
         var dow = Alarm(WCAlarmClass.WCAlarmType.DOW, monday);
