@@ -110,6 +110,7 @@ namespace WorldClock
             Rectangle r = new Rectangle(new Point(0, 0), new Size(this.Width - 1, this.Height - 1));
             Pen p = new Pen(Color.FromArgb(0, 151, 251));
             g.DrawRectangle(p, r);
+            p.Dispose();
         }
 
         /// <summary>
@@ -371,6 +372,7 @@ namespace WorldClock
             int formHeight = initialFormHeight;
 
             SizeF sizeF = g.MeasureString(message, labMessage.Font);
+            g.Dispose();
             // Only messages longer than MINMSGLENGTH characters may widen the form, and only by as
             // much as they measure wider than the designed label. For example, with a designed
             // label 362 px wide and a measured width of 500, the form grows by 138 px before the
@@ -614,6 +616,8 @@ namespace WorldClock
                 t.Tick += new EventHandler((sender, arguments) =>
                     { this.Close(); }
                 );
+                // The timer goes with the box, whether a button or the timer closed it.
+                FormClosed += (sender, arguments) => t.Dispose();
                 t.Enabled = true;
                 t.Start();
             }

@@ -48,6 +48,10 @@ public class FCMessageBoxTests : IDisposable
                 form.Show(message.Replace("\n", Environment.NewLine), "Status", FCMessageBox.Buttons.OK, FCMessageBox.Icons.Info, 300);
                 var label = new BoxView(form).Part<Label>("labMessage");
                 var measured = TextRenderer.MeasureText(label.Text, label.Font, new Size(label.Width - label.Padding.Horizontal, int.MaxValue), TextFormatFlags.WordBreak);
+                // The timer ends with the box: while the thread goes on, it closes and disposes nothing.
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (watch.ElapsedMilliseconds < 1000) { Application.DoEvents(); }
+                Assert.False(form.IsDisposed);
                 return label.Height - label.Padding.Vertical - measured.Height;
             }
         });
