@@ -21,6 +21,12 @@ public class FCPanel : Panel
     int   borderSize      = 1;
     #endregion
 
+    /// <summary>A resize redraws the whole panel, so no old right or bottom line stays inside it.</summary>
+    public FCPanel()
+    {
+        ResizeRedraw = true;
+    }
+
     #region Properties ....................................................................................
 
     /// <summary>Supress border style to normal.</summary>
@@ -77,6 +83,7 @@ public class FCPanel : Panel
     protected override void OnPaint(PaintEventArgs e)
     {
         base.OnPaint(e);
+        if (BorderSize <= 0) { return; } // DrawBorder refuses a negative width.
         // The border is drawn on top of the background after the base paint; sides that are
         // switched off are drawn in Transparent, so they draw nothing.
         ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle,
