@@ -699,6 +699,7 @@ namespace WorldClock
 					// existing tree merges into it.
 					RegistryKey dstChild = dst.CreateSubKey(s);
 					CopyTo(srcChild, dstChild);
+					dstChild.Close();
 				}
 			}
 		}
@@ -918,11 +919,11 @@ namespace WorldClock
 
 		public static string Replace(this string str, string strOld, string strNew, StringComparison strComparison)
 		{
-			// Returns the input unchanged when the old and new text compare equal under the given
-			// comparison. This saves a pass that could only give back equal text. strOld must not
-			// be null: String.Compare accepts null, but the Length check on the next line does
-			// not.
-			if (String.Compare(strOld, strNew, strComparison) == 0) return str;
+			// Returns the input unchanged when the old and new text are the same, ordinal, even if
+			// the comparison ignores case. This saves a pass that could only give back equal text.
+			// strOld must not be null: String.CompareOrdinal accepts null, but the Length check on
+			// the next line does not.
+			if (String.CompareOrdinal(strOld, strNew) == 0) return str;
 			// An empty strOld would match at every position and never advance, so it returns the
 			// input as is. So does an old text longer than the whole string.
 			if (strOld.Length > str.Length || strOld.Length == 0) return str;
