@@ -118,7 +118,7 @@ namespace WCNetAdmSvcUIAgent
         /// </summary>
         private static async void OnRenamed(object source, FileSystemEventArgs e)
         {
-            var WCSettings = new WCSettings();
+            var settings = new WCSettings();
 
             string path = e.FullPath;
             StringBuilder returnSB = new StringBuilder(512);
@@ -132,13 +132,13 @@ namespace WCNetAdmSvcUIAgent
                 try
                 {
                     // Get and convert the datetime to time suitable for the current user, seconds are ignored.
-                    GetPrivateProfileString("Alarms", "AlarmTimeFormat", WCSettings.AlarmTimeFormat, returnSB, (uint)returnSB.Capacity, path);
+                    GetPrivateProfileString("Alarms", "AlarmTimeFormat", settings.AlarmTimeFormat, returnSB, (uint)returnSB.Capacity, path);
                     string alarmFormat = returnSB.ToString();
                     GetPrivateProfileString("AdmSvcUI", "AlarmTime", "", returnSB, (uint)returnSB.Capacity, path);
                     // The alarm time must match the format exactly under the invariant culture, or
                     // ParseExact throws and the error box below names the failure.
                     var alarmTime = DateTime.ParseExact(returnSB.ToString().Trim(), alarmFormat, CultureInfo.InvariantCulture);
-                    var tmpTime = alarmTime.ToString(WCSettings.Use24HourTime ? "HH:mm" : "hh:mm tt");
+                    var tmpTime = alarmTime.ToString(settings.Use24HourTime ? "HH:mm" : "hh:mm tt");
                     // Get other alarm parms.
                     GetPrivateProfileString("AdmSvcUI", "AlarmNo", "1", returnSB, (uint)returnSB.Capacity, path);
                     int alarmNo = Int32.Parse(returnSB.ToString().Trim());
@@ -202,7 +202,7 @@ namespace WCNetAdmSvcUIAgent
                     {
                         // AlarmNo in the command file counts from 1 while DeleteAlarm takes a
                         // zero-based index, so AlarmNo=1 removes entry 0.
-                        WCSettings.DeleteAlarm(alarmNo - 1);
+                        settings.DeleteAlarm(alarmNo - 1);
                     }
                 }
                 catch (Exception ex)
