@@ -396,12 +396,10 @@ namespace WorldClock
 
             int yBorder;
             int xBorder;
-            Font font;
             Size size;
             TextBox textBox = new TextBox();
-            font = labMessage.Font;
             textBox.Multiline = true;
-            textBox.Font = font;
+            textBox.Font = labMessage.Font;
             textBox.Width = labMessage.Width;
             textBox.Text = labMessage.Text;
             TextFormatFlags flags = TextFormatFlags.WordBreak;
