@@ -10,7 +10,7 @@ namespace WorldClock
     ///
     /// The armed state is not set when:
     ///     1. The alarm is either disabled.
-    ///     2. The alarm time setting is not valid、
+    ///     2. The alarm time setting is not valid.
     /// The armed state is set when:
     ///     1. The alarm is enabled
     ///     2. The current time is prior to or equal to the alarm time.
